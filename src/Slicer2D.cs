@@ -35,6 +35,9 @@ public class Slicer2D : MonoBehaviour {
 		List<Vector2D> path = new List<Vector2D>();
 		foreach(Vector2D v in slice)
 			path.Add(new Vector2D(transform.InverseTransformPoint(v.ToVector2())));
+		// A tracker copied onto a piece may hold too short a path to cut with.
+		if(path.Count < 3)
+			return result;
 		int i, j, m = polygon.pointsList.Count;
 		Vector2D enter = Intersect(path[0], path[1], out i);
 		Vector2D exit = Intersect(path[path.Count - 2], path[path.Count - 1], out j);
