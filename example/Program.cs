@@ -5,7 +5,7 @@ using System.Threading;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
-// Plays Unity's part: makes the scene, then runs one command a line from standard input.
+// Plays Unity's part: makes the scene, then runs each line of input as a command.
 AndroidModel.InitAndroidCustomAPI();
 new GameObject("Scene").AddComponent<Demo10ComplexTrackedSlicer>();
 string line;

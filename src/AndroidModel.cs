@@ -26,8 +26,11 @@ public class AndroidModel
         AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
         var obj = jo.Call<AndroidJavaObject>("getApplicationContext");
 
-        AndroidJavaClass jclass = new AndroidJavaClass("android.widget.Toast");
-        jclass.CallStatic<AndroidJavaObject>("makeText", obj, msg, 0).Call("show");
+        jo.Call("runOnUiThread", new AndroidJavaRunnable(() =>
+        {
+            AndroidJavaClass jclass = new AndroidJavaClass("android.widget.Toast");
+            jclass.CallStatic<AndroidJavaObject>("makeText", obj, msg, 0).Call("show");
+        }));
 
         Debug.Log("xxz " + msg);
     }

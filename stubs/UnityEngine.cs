@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine, the Android device's Java side and the ad SDK: only the members
-// that the scripts, example and tests call.
+// Stand-in for the Unity engine, the Android device's Java side and the ad SDK: called members only.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -93,7 +92,6 @@ namespace UnityEngine
         public Vector3 InverseTransformPoint(Vector3 p) => p - position;
     }
 
-    // The player loop: the host runs each frame.
     public static class Frame
     {
         public static List<GameObject> objects = new List<GameObject>();
@@ -147,7 +145,6 @@ namespace UnityEngine
         public bool SetPass(int pass) => true;
     }
 
-    // Keeps the current frame's vertices.
     public static class GL
     {
         public const int LINES = 1;
@@ -168,7 +165,6 @@ namespace UnityEngine
         public static float realtimeSinceStartup => (float)clock.Elapsed.TotalSeconds;
     }
 
-    // Set by the host.
     public static class Input
     {
         public static Vector3 mousePosition;
@@ -209,10 +205,13 @@ namespace UnityEngine
         public static bool debug;
     }
 
+    public delegate void AndroidJavaRunnable();
+
     // The Java side: prints and keeps each call; returns a new object, or else the type's default.
     public class AndroidJavaObject : IDisposable
     {
         public static List<string> calls = new List<string>();
+        static bool uiThread;
         readonly string className;
 
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
@@ -221,7 +220,15 @@ namespace UnityEngine
         {
             string call = className + "." + methodName + "(" + string.Join(", ", args) + ")";
             Console.WriteLine("java: " + call);
+            if (methodName == "makeText" && !uiThread)
+                throw new Exception("makeText off the UI thread");
             calls.Add(call);
+            if (args.FirstOrDefault() is AndroidJavaRunnable run)
+            {
+                uiThread = true;
+                run();
+                uiThread = false;
+            }
             return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(methodName) : default(T);
         }
 

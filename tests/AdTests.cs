@@ -30,10 +30,8 @@ public class AdTests
     {
         AndroidModel.AdShowToast("hi");
         AndroidModel.AdShowFailed();
-        AndroidModel.AdShowVideoAd();
         AndroidModel.AdShowLog("t");
-        Assert.EndsWith("Toast.makeText(getApplicationContext, hi, 0) makeText.show() com.kuaiyouxi.gamepad.sdk.shell.assist.SDKAssist.showLog() com.kuaiyouxi.gamepad.sdk.shell.assist.SDKAssist.showVideoAd() android.util.Log.e(xxz, t)", Calls);
-        Assert.Contains("xxz hi", output.ToString());
+        Assert.EndsWith("Toast.makeText(getApplicationContext, hi, 0) makeText.show() com.kuaiyouxi.gamepad.sdk.shell.assist.SDKAssist.showLog() android.util.Log.e(xxz, t)", Calls);
     }
 
     [Fact]

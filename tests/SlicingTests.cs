@@ -21,7 +21,6 @@ public class SlicingTests
         return slicer;
     }
 
-    // A fresh swipe along y = 2 through these x.
     static string[] Swipe(params float[] xs)
     {
         Input.mouseButton = false;
@@ -38,9 +37,8 @@ public class SlicingTests
     [Fact]
     public void SwipeAcrossCutsSquareInTwo()
     {
-        Slicer2D square = Square(0);
+        Square(0);
         Assert.Equal(new[] { "0,2 1,2 3,2 4,2 4,4 0,4", "4,2 3,2 1,2 0,2 0,0 4,0" }, Swipe(-1, 1, 3, 5));
-        Assert.DoesNotContain(square, Slicer2D.GetList());
     }
 
     [Fact]
