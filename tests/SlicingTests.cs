@@ -13,12 +13,11 @@ public class SlicingTests
         new GameObject("Scene").AddComponent<Demo10ComplexTrackedSlicer>();
     }
 
-    static Slicer2D Square(float x)
+    static void Square(float x)
     {
         Slicer2D slicer = new GameObject("Sq").AddComponent<Slicer2D>();
         slicer.transform.position = new Vector3(x, 0, 0);
         slicer.polygon = new Polygon2D(new[] { 0, 0, 4, 0, 4, 4, 0, 4 }.Chunk(2).Select(p => new Vector2D(new Vector2(p[0], p[1]))).ToList());
-        return slicer;
     }
 
     static string[] Swipe(params float[] xs)
