@@ -21,7 +21,7 @@ public class ComplexSlicerTracker  {
 			}
 			// Tracked points are kept in the slicer's local space, so a shape that moves mid-swipe
 			// still gets a consistent path.
-			Vector2D positionVector = new Vector2D(slicer.transform.transform.InverseTransformPoint(position));
+			Vector2D positionVector = new Vector2D(slicer.transform.InverseTransformPoint(position));
 			if(slicerTracker.lastPosition != null)
 			{
 				if(slicer.GetPolygon().PointInPoly(positionVector))
