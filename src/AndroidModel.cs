@@ -50,7 +50,7 @@ public class AndroidModel
     public static void AdShowLog(string type)
     {
         AndroidJavaObject temp = new AndroidJavaObject("android.util.Log");
-        int res = temp.CallStatic<int>("e", "xxz", type);
+        temp.CallStatic<int>("e", "xxz", type);
     }
 
     public static void InitAndroidCustomAPI()
@@ -75,8 +75,7 @@ public class AndroidModel
         // The using block disposes the Java class reference once the readiness query returns.
         using (AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.fwunfe.zxky.business.AdBusiness"))
         {
-            bool IsLoaded = androidJavaClass.CallStatic<bool>("isVideoReady", tag);
-            return IsLoaded;
+            return androidJavaClass.CallStatic<bool>("isVideoReady", tag);
         }
     }
 
