@@ -24,12 +24,12 @@ public class AndroidModel
     {
         AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        var obj = jo.Call<AndroidJavaObject>("getApplicationContext");
+        var context = jo.Call<AndroidJavaObject>("getApplicationContext");
 
         jo.Call("runOnUiThread", new AndroidJavaRunnable(() =>
         {
             AndroidJavaClass jclass = new AndroidJavaClass("android.widget.Toast");
-            jclass.CallStatic<AndroidJavaObject>("makeText", obj, msg, 0).Call("show");
+            jclass.CallStatic<AndroidJavaObject>("makeText", context, msg, 0).Call("show");
         }));
 
         Debug.Log("xxz " + msg);
@@ -37,20 +37,20 @@ public class AndroidModel
 
     public static void AdShowFailed()
     {
-         AndroidJavaObject temp = new AndroidJavaObject("com.kuaiyouxi.gamepad.sdk.shell.assist.SDKAssist");
-         temp.CallStatic("showLog");
+         AndroidJavaObject sdkAssist = new AndroidJavaObject("com.kuaiyouxi.gamepad.sdk.shell.assist.SDKAssist");
+         sdkAssist.CallStatic("showLog");
     }
 
     public static void AdShowVideoAd()
     {
-        AndroidJavaObject temp = new AndroidJavaObject("com.kuaiyouxi.gamepad.sdk.shell.assist.SDKAssist");
-        temp.CallStatic("showVideoAd");
+        AndroidJavaObject sdkAssist = new AndroidJavaObject("com.kuaiyouxi.gamepad.sdk.shell.assist.SDKAssist");
+        sdkAssist.CallStatic("showVideoAd");
     }
 
     public static void AdShowLog(string type)
     {
-        AndroidJavaObject temp = new AndroidJavaObject("android.util.Log");
-        temp.CallStatic<int>("e", "xxz", type);
+        AndroidJavaObject log = new AndroidJavaObject("android.util.Log");
+        log.CallStatic<int>("e", "xxz", type);
     }
 
     public static void InitAndroidCustomAPI()
